@@ -51,6 +51,7 @@ public class cScreenShotHelper : MonoBehaviour
             if (characterItem == null)
             {
                 Debug.LogError("Unable to share this character; no character found");
+                m_bTakeScreenshot = false;
                 return;
             }
 

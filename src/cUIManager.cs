@@ -56,6 +56,7 @@ public class cUIManager : MonoBehaviour
 
         //store original resolution for the target device
         m_OriginalResolution = Screen.currentResolution;
+        m_NativeResolution = m_OriginalResolution;
 #if UNITY_ANDROID
         AndroidJavaObject fatActivity = FatApp_AndroidJava.GetCurrentActivity();
         AndroidJavaObject window = fatActivity.Call<AndroidJavaObject>("getWindow");
