@@ -48,9 +48,9 @@ namespace ElneRex.RemoteData
 		public void GetFFMessageContents(out string title, out string message, out string link)
 		{
 			XmlNode messageNode = m_RemoteData.GetNodeFromXML("ffMessage", null);
-			title = m_RemoteData.GetStringFromXml("title", messageNode, string.Empty);
-			message = m_RemoteData.GetStringFromXml("message", messageNode, string.Empty);
-			link = m_RemoteData.GetStringFromXml("link", messageNode, string.Empty);
+			title = cRemoteData.ElementText("title", messageNode) ?? string.Empty;
+			message = cRemoteData.ElementText("message", messageNode) ?? string.Empty;
+			link = cRemoteData.ElementText("link", messageNode) ?? string.Empty;
 		}
 	}
 
@@ -100,15 +100,22 @@ namespace ElneRex.RemoteData
 			return ReadValue(key, node) ?? defaultValue;
 		}
 
+		// A tweakable value: recorded under the current header when the key is there.
 		private string ReadValue(string key, XmlNode node)
 		{
-			XmlElement element = node == null ? null : node[key];
-			if (element == null)
+			string value = ElementText(key, node);
+			if (value != null)
 			{
-				return null;
+				m_TweakableValues.Add("  " + key + " = " + value);
 			}
-			m_TweakableValues.Add("  " + key + " = " + element.InnerText);
-			return element.InnerText;
+			return value;
+		}
+
+		// The text of node's child element key; null when there is none.
+		internal static string ElementText(string key, XmlNode node)
+		{
+			XmlElement element = node == null ? null : node[key];
+			return element == null ? null : element.InnerText;
 		}
 	}
 }
