@@ -271,7 +271,7 @@ public class cTweakablesManager : MonoBehaviour
 			m_fChargeGainForHittingAttacker = remoteData.GetFloatFromXml("LaneChargeGainAttacker", rootNode, m_fChargeGainForHittingAttacker);
 			// The key strings must match the remote data exactly. Renaming a field here does not
 			// rename its key.
-			m_fChargeGain = remoteData.GetFloatFromXml("LangeChargeGain", rootNode, m_fChargeGain);
+			m_fChargeGain = remoteData.GetFloatFromXml("LaneChargeGain", rootNode, m_fChargeGain);
 			m_fChargeGainTutorial = remoteData.GetFloatFromXml("LaneChargeGainTutorial", rootNode, m_fChargeGainTutorial);
 
 

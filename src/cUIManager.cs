@@ -49,7 +49,7 @@ public class cUIManager : MonoBehaviour
     private void Awake()
     {
         // check that master manager is available , if not then go back to first scene
-        if (cFatStoreManager.GetInstance()==null)
+        if (cFatStoreManager.GetInstance()==null || cMasterManager.GetInstance()==null)
         {
            SceneManager.LoadScene("LoadingScene");
         } else cMasterManager.GetInstance().m_UIMAnager = this;
